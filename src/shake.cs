@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class shake : MonoBehaviour
+{
+    public bool isshaking;
+}

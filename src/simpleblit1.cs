@@ -22,7 +22,7 @@ public class SimpleBlit1 : MonoBehaviour
     }
     void Update()
     {
-      if(thegamemaster.islevelending == true)
+      if(thegamemaster.islevelending == true && !starttransition)
         {
             StartCoroutine(Transition());
         }

@@ -48,15 +48,21 @@ namespace UnityEngine
         public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
         {
             int n = samples.Length * 2, start = (int)(time * (clip?.thefrequency ?? 0));
+            double[] x = new double[n], cos = new double[n], sin = new double[n];
+            for (int i = 0; i < n; i++)
+            {
+                int at = (start + i) * (clip?.thechannels ?? 0) + channel;
+                x[i] = isPlaying && at < clip.thedata.Length ? clip.thedata[at] : 0;
+                cos[i] = Math.Cos(2 * Math.PI * i / n);
+                sin[i] = Math.Sin(2 * Math.PI * i / n);
+            }
             for (int k = 0; k < samples.Length; k++)
             {
                 double re = 0, im = 0;
-                for (int i = 0; isPlaying && i < n; i++)
+                for (int i = 0; i < n; i++)
                 {
-                    int at = (start + i) * clip.thechannels + channel;
-                    float x = at < clip.thedata.Length ? clip.thedata[at] : 0;
-                    re += x * Math.Cos(2 * Math.PI * k * i / n);
-                    im -= x * Math.Sin(2 * Math.PI * k * i / n);
+                    re += x[i] * cos[k * i % n];
+                    im -= x[i] * sin[k * i % n];
                 }
                 samples[k] = (float)(Math.Sqrt(re * re + im * im) / samples.Length);
             }

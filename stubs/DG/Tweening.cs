@@ -2,7 +2,7 @@
 // visible to `using DG.Tweening;`.
 namespace DG.Tweening
 {
-    internal class DOTween
+    internal class Unused
     {
     }
 }

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public enum FFTWindow { Rectangular, Blackman }
+    public enum FFTWindow { Blackman }
 
     public class AudioClip : Object
     {

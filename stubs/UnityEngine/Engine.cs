@@ -33,7 +33,7 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             unstepped += Time.deltaTime;
-            while (Time.timeScale > 0 && unstepped >= Time.fixedDeltaTime - 1e-6)
+            while (unstepped >= Time.fixedDeltaTime - 1e-6)
             {
                 unstepped -= Time.fixedDeltaTime;
                 Step();

@@ -25,8 +25,8 @@ public class pausemenu : MonoBehaviour
             // theui is found in Start. Without a uistuff in the scene, pressing escape throws
             // here.
             theui.gameoveractive = true; // to make the script not be able to run multiple times simultaneously - not sure if it is needed
-            // Stop rewinds the clip to its start rather than pausing it.
-            thesong.Stop(); // stop the song playing
+            // Pause keeps the clip's place, so continue plays on in step with the notes.
+            thesong.Pause(); // pause the song playing
             thepausemenu.SetActive(true); // set the pause menu gameobkect to active so it can be seen
             gamepaused = true; // game paused is active
         }
@@ -55,6 +55,7 @@ public class pausemenu : MonoBehaviour
     public void continuebutton() // when clikc continue button
     {
         Time.timeScale = 1f; // time speed back to normal
+        thesong.UnPause(); // play the song on from where it paused
         thepausemenu.SetActive(false); // shut off the pause menu
         gamepaused = false; // make the gamepaused not active
     }

@@ -24,6 +24,7 @@ public class SimpleBlit1 : MonoBehaviour
     {
       if(thegamemaster.islevelending == true && !starttransition)
         {
+            starttransition = true;
             StartCoroutine(Transition());
         }
     }

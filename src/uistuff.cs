@@ -145,7 +145,7 @@ public class uistuff : MonoBehaviour
             ExecuteEvents.Execute(greenbutton.gameObject, ped, ExecuteEvents.submitHandler);
 
         }
-        if (Input.GetKey(KeyCode.R))
+        if (Input.GetKeyDown(KeyCode.R))
         {
             PointerEventData ped = new PointerEventData(EventSystem.current);
             ExecuteEvents.Execute(yellowbutton.gameObject, ped, ExecuteEvents.submitHandler);
@@ -253,7 +253,7 @@ public class uistuff : MonoBehaviour
         notecontroler[] allsongs = FindObjectsOfType<notecontroler>();
         for (int i = 0; i < allsongs.Length; i++)
         {
-            Destroy(allsongs[i]);
+            Destroy(allsongs[i].gameObject);
             Debug.Log("destroyed");
         }
     }

@@ -50,12 +50,13 @@ public class uitests : scenetest
     {
         scenes.song();
         notecontroler note = scenes.note("green", 4);
+        GameObject shown = note.gameObject;
         frames(1);
         uistuff ui = find<uistuff>();
         ui.currenthp = 0;
         frames(2);
         Assert.True(ui.thegamemaster.gameover);
-        Assert.True(note == null);
+        Assert.True(shown == null);
         Assert.True(find<camerazoom>().iszooming);
         Assert.True(find<Camera>().orthographicSize < 5);
         Assert.False(ui.thesong.isPlaying);
@@ -101,14 +102,14 @@ public class uitests : scenetest
         Input.Press(KeyCode.Escape);
         frames(1);
         pausemenu pause = find<pausemenu>();
-        float y = note.transform.position.y;
+        float y = note.transform.position.y, at = pause.thesong.time;
         frames(5);
         Assert.Equal((0f, false, true, true), (Time.timeScale, pause.thesong.isPlaying, pause.thepausemenu.activeSelf, pause.gamepaused));
         Assert.Equal(y, note.transform.position.y);
         pause.continuebutton();
         frames(1);
-        Assert.Equal((1f, false, false), (Time.timeScale, pause.thepausemenu.activeSelf, pause.gamepaused));
-        Assert.True(note.transform.position.y < y);
+        Assert.Equal((1f, true, false, false), (Time.timeScale, pause.thesong.isPlaying, pause.thepausemenu.activeSelf, pause.gamepaused));
+        Assert.True(note.transform.position.y < y && pause.thesong.time > at);
     }
 
     [Fact]

@@ -27,12 +27,18 @@ namespace UnityEngine
         public AudioClip clip;
         public float time;
         public bool isPlaying { get; private set; }
+        bool paused;
 
-        public void Play() => isPlaying = clip != null;
+        public void Play() => (isPlaying, paused) = (clip != null, false);
+
+        // a stopped or ended clip stays stopped on UnPause
+        public void Pause() => (isPlaying, paused) = (false, paused || isPlaying);
+
+        public void UnPause() => (isPlaying, paused) = (paused, false);
 
         public void Stop()
         {
-            isPlaying = false;
+            isPlaying = paused = false;
             time = 0;
         }
 

@@ -49,8 +49,7 @@ public class SimpleBlit1 : MonoBehaviour
             for (float t = 0.0f; t < 1.0f; t += Time.unscaledDeltaTime )
             {
                 starttransition = true;
-                float cutoff = t;
-                TransitionMaterial.SetFloat("_Cutoff", cutoff);
+                TransitionMaterial.SetFloat("_Cutoff", t);
                 yield return null;
             }
         }
@@ -64,8 +63,7 @@ public class SimpleBlit1 : MonoBehaviour
             // Cutoff runs from 1 down toward 0 over about one unscaled second.
             for (float t = 1f; t > 0.0f; t -= Time.unscaledDeltaTime)
             {
-                float cutoff = t;
-                TransitionMaterial.SetFloat("_Cutoff", cutoff);
+                TransitionMaterial.SetFloat("_Cutoff", t);
                 yield return null;
             }
 

@@ -250,10 +250,10 @@ public class uistuff : MonoBehaviour
     {
         Debug.Log("destroyingallnoites");
         // Only notes that exist at the moment of the call are found.
-        notecontroler[] allsongs = FindObjectsOfType<notecontroler>();
-        for (int i = 0; i < allsongs.Length; i++)
+        notecontroler[] allnotes = FindObjectsOfType<notecontroler>();
+        for (int i = 0; i < allnotes.Length; i++)
         {
-            Destroy(allsongs[i].gameObject);
+            Destroy(allnotes[i].gameObject);
             Debug.Log("destroyed");
         }
     }
